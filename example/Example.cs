@@ -66,14 +66,14 @@ public static class Example
         var body = player.GetComponent<Rigidbody2D>();
         var enemy = GameObject.Find("Enemy").GetComponent<Rigidbody2D>();
         var lives = GameObject.Find("LifeText").GetComponent<Text>();
-        Func<string> flipX = () => "flipX " + player.GetComponent<SpriteRenderer>().flipX;
+        var sprite = player.GetComponent<SpriteRenderer>();
 
         Input.SetAxis("Horizontal", 1);
         Frame();
-        Console.WriteLine($"1. run right: velocity {body.velocity}, {flipX()}");
+        Console.WriteLine($"1. run right: velocity {body.velocity}, flipX {sprite.flipX}");
         Input.SetAxis("Horizontal", -1);
         Frame();
-        Console.WriteLine($"   run left: velocity {body.velocity}, {flipX()}");
+        Console.WriteLine($"   run left: velocity {body.velocity}, flipX {sprite.flipX}");
         Input.SetAxis("Horizontal", 0);
         Input.SetAxis("Jump", 1);
         Touch("Feet", "Ground");
