@@ -46,8 +46,9 @@ public static class Example
     static void Serialize(object script, string field, object value) =>
         script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
 
-    public static void Frame()
+    public static void Frame(float deltaTime = 0.02f)
     {
+        Time.deltaTime = deltaTime;
         foreach (var o in GameObject.scene) o.SendMessage("Update");
     }
 

@@ -27,8 +27,9 @@ public class PlayerControllerScript : MonoBehaviour
         if (Input.GetAxis("Jump") > 0 && ground == true)
         {
             // Force is added every frame the jump axis is held while grounded, so the jump can
-            // build over several frames before the feet leave the ground.
-            playerRB2D.AddForce(transform.up * playerJumpStrength);
+            // build over several frames before the feet leave the ground; scaled by the frame's
+            // share of a physics step, so it builds the same at any frame rate.
+            playerRB2D.AddForce(transform.up * (playerJumpStrength * Time.deltaTime / Time.fixedDeltaTime));
         }
 
         // A zero input leaves the facing unchanged, so the sprite keeps its last direction.

@@ -37,6 +37,8 @@ public class GameTests
         Touch("Feet", "Ground");
         Frame();
         Assert.Equal(6, Get<Rigidbody2D>("Player").velocity.y);
+        for (int i = 0; i < 4; i++) Frame(0.01f);
+        Assert.Equal(18, Get<Rigidbody2D>("Player").velocity.y, 3);
     }
 
     [Fact]

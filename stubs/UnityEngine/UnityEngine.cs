@@ -38,6 +38,12 @@ public static class Input
     public static void SetAxis(string axisName, float value) => axes[axisName] = value;
 }
 
+// The example sets the frame time; physics steps at Unity's default 0.02 s.
+public static class Time
+{
+    public static float deltaTime = 0.02f, fixedDeltaTime = 0.02f;
+}
+
 public class Object
 {
     public static void Destroy(GameObject obj) => GameObject.scene.Remove(obj);
@@ -109,9 +115,9 @@ public class Collider2D : Component { }
 
 public class SpriteRenderer : Component { public bool flipX; }
 
-// Velocity only; a force acts for one default physics step (0.02 s) on a mass of 1.
+// Velocity only; a force acts for one physics step on a mass of 1.
 public class Rigidbody2D : Component
 {
     public Vector2 velocity;
-    public void AddForce(Vector2 force) => velocity = new Vector2(velocity.x + force.x * 0.02f, velocity.y + force.y * 0.02f);
+    public void AddForce(Vector2 force) => velocity = new Vector2(velocity.x + force.x * Time.fixedDeltaTime, velocity.y + force.y * Time.fixedDeltaTime);
 }
